@@ -53,7 +53,6 @@ namespace SELLELOR.Controller.SoapController
                 TextMessageEncodingBindingElement soap12_text = new TextMessageEncodingBindingElement();
                 soap12_text.MessageVersion = System.ServiceModel.Channels.MessageVersion.Soap12WSAddressing10;
                 soap12_text.WriteEncoding = UTF8Encoding.UTF8;
-                soap12_text.MaxReadPoolSize = 1000000;
                 soap12_text.ReaderQuotas.MaxStringContentLength = 1000000;	//Set the maximum string size.
 
                 sellelor_settings_binding = new CustomBinding(soap12_text, sellelor_settings_transport);
@@ -73,7 +72,6 @@ namespace SELLELOR.Controller.SoapController
                 TextMessageEncodingBindingElement soap12_text = new TextMessageEncodingBindingElement();
                 soap12_text.MessageVersion = System.ServiceModel.Channels.MessageVersion.Soap12WSAddressing10;
                 soap12_text.WriteEncoding = UTF8Encoding.UTF8;
-                soap12_text.MaxReadPoolSize = 1000000;
                 soap12_text.ReaderQuotas.MaxStringContentLength = 1000000;	//Set the maximum string size.
 
                 sellelor_settings_binding = new CustomBinding(soap12_text, sellelor_settings_transport);

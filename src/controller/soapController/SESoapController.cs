@@ -61,7 +61,6 @@ namespace SELLELOR.Controller.SoapController
                 TextMessageEncodingBindingElement encoder = new TextMessageEncodingBindingElement();
                 encoder.MessageVersion = MessageVersion.Soap12WSAddressing10;
                 encoder.WriteEncoding = System.Text.Encoding.UTF8;
-                encoder.MaxReadPoolSize = 1000000;
                 encoder.ReaderQuotas.MaxStringContentLength = 1000000;
                 wFaceHttpBinding = new CustomBinding(encoder, textBindingElement);
                 wFaceHttpBinding.SendTimeout = new TimeSpan(0, 0, 30);
@@ -77,7 +76,6 @@ namespace SELLELOR.Controller.SoapController
                 TextMessageEncodingBindingElement httpsEncoder = new TextMessageEncodingBindingElement();
                 httpsEncoder.MessageVersion = MessageVersion.Soap12WSAddressing10;
                 httpsEncoder.WriteEncoding = System.Text.Encoding.UTF8;
-                httpsEncoder.MaxReadPoolSize = 1000000;
                 httpsEncoder.ReaderQuotas.MaxStringContentLength = 1000000; ;
                 wFaceHttpBinding = new CustomBinding(httpsEncoder, httpsTextBindingElement);
                 wFaceHttpBinding.SendTimeout = new TimeSpan(0, 0, 30);
