@@ -1,0 +1,65 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using DeviceStandIn;
+using Microsoft.AspNetCore.Builder;
+using SELLELOR.Data.DeviceInfoData.ValueObject;
+using Xunit;
+
+// The stand-in binds fixed HTTPS ports and port 9090: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SoapController.Tests
+{
+    /// <summary>The device stand-in, started in-process for one test.</summary>
+    public sealed class StandIn : IDisposable
+    {
+        private readonly WebApplication app;
+
+        private StandIn(DeviceOptions options)
+        {
+            Options = options;
+            app = DeviceHost.StartAsync(options).GetAwaiter().GetResult();
+        }
+
+        public DeviceOptions Options { get; private set; }
+
+        public int Port { get { return Options.Port; } }
+
+        /// <summary>Starts a stand-in on a free HTTP port without HTTPS, unless configure sets them.</summary>
+        public static StandIn Start(Action<DeviceOptions> configure = null)
+        {
+            DeviceOptions options = new DeviceOptions { Password = "secret", HttpsPorts = new System.Collections.Generic.List<int>() };
+            options.Port = FreePort();
+            configure?.Invoke(options);
+            return new StandIn(options);
+        }
+
+        /// <summary>Settings for a controller that talks to this stand-in over HTTP.</summary>
+        public DeviceSettingsValue Device(DeviceSettingsValue.AUTHENTICATION_TYPE authtype, string password = null)
+        {
+            DeviceSettingsValue device = new DeviceSettingsValue();
+            device.IPAddress = "127.0.0.1";
+            device.CommunicationMethod = DeviceSettingsValue.COMMUNICATION_METHOD.HTTP;
+            device.CommunicationData.authtype = authtype;
+            device.CommunicationData.strUserName = Options.UserName;
+            device.CommunicationData.strPassword = password ?? Options.Password;
+            return device;
+        }
+
+        public void Dispose()
+        {
+            app.StopAsync().GetAwaiter().GetResult();
+            app.DisposeAsync().AsTask().GetAwaiter().GetResult();
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
