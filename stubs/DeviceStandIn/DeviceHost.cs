@@ -39,14 +39,14 @@ namespace DeviceStandIn
             builder.Services.AddSingleton(options);
             builder.Services.AddSingleton<DeviceState>();
             builder.Services.AddSingleton<HpDevice>();
-            // SE: builder.Services.AddSingleton<SeDevice>();
+            builder.Services.AddSingleton<SeDevice>();
             builder.Services.AddSingleton<IFaultExceptionTransformer, DeviceState.FaultTransformer>();
             builder.Services.AddSoapMessageInspector(new DeviceState.TokenInspector(new HttpContextAccessor()));
 
             WebApplication app = builder.Build();
             SoapEncoderOptions encoder = new SoapEncoderOptions { MessageVersion = MessageVersion.Soap12WSAddressing10 };
             ((IApplicationBuilder)app).UseSoapEndpoint<HpDevice>(HpPath, encoder, SoapSerializer.XmlSerializer);
-            // SE: ((IApplicationBuilder)app).UseSoapEndpoint<SeDevice>(SePath, encoder, SoapSerializer.XmlSerializer);
+            ((IApplicationBuilder)app).UseSoapEndpoint<SeDevice>(SePath, encoder, SoapSerializer.XmlSerializer);
             await app.StartAsync();
             return app;
         }

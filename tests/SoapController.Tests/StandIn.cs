@@ -47,6 +47,12 @@ namespace SoapController.Tests
             return device;
         }
 
+        /// <summary>A service of the running stand-in, such as its SeDevice.</summary>
+        public T Service<T>()
+        {
+            return (T)app.Services.GetService(typeof(T));
+        }
+
         public void Dispose()
         {
             app.StopAsync().GetAwaiter().GetResult();

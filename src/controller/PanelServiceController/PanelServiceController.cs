@@ -120,11 +120,6 @@ namespace SELLELOR.Controller.PanelServiceController
             public const string NETWORK_USER = "NETWORK_USER";
         }
 
-        public static class PUBLISHED_SETTING
-        {
-            public const string FREE = "FREE";
-        }
-
         public static class DISPLAY_ITEM
         {
             public const string COLOR_SELECTION = "COLOR_SELECTION";
@@ -545,10 +540,12 @@ namespace SELLELOR.Controller.PanelServiceController
     {
         [MessageBodyMember(Namespace = "urn:sellelor:km:panel_setting", Order = 0)]
         public string result;
-        [MessageBodyMember(Namespace = "urn:sellelor:km:panel_setting", Order = 1)]
         public int id;
-        [MessageBodyMember(Namespace = "urn:sellelor:km:panel_setting", Order = 2)]
+        [XmlIgnore]
         public bool idSpecified;
+        [MessageBodyMember(Name = "id", Namespace = "urn:sellelor:km:panel_setting", Order = 1)]
+        [XmlElement("id")]
+        private int[] idElement { get { return idSpecified ? new[] { id } : null; } set { idSpecified = value != null && value.Length > 0; id = idSpecified ? value[0] : default(int); } }
 
         public add_workflow_informationResponse() { }
     }
@@ -617,10 +614,12 @@ namespace SELLELOR.Controller.PanelServiceController
     {
         [MessageBodyMember(Namespace = "urn:sellelor:km:panel_setting", Order = 0)]
         public string result;
-        [MessageBodyMember(Namespace = "urn:sellelor:km:panel_setting", Order = 1)]
         public int count;
-        [MessageBodyMember(Namespace = "urn:sellelor:km:panel_setting", Order = 2)]
+        [XmlIgnore]
         public bool countSpecified;
+        [MessageBodyMember(Name = "count", Namespace = "urn:sellelor:km:panel_setting", Order = 1)]
+        [XmlElement("count")]
+        private int[] countElement { get { return countSpecified ? new[] { count } : null; } set { countSpecified = value != null && value.Length > 0; count = countSpecified ? value[0] : default(int); } }
 
         public get_workflow_information_countResponse() { }
     }
