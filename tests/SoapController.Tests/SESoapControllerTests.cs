@@ -163,7 +163,9 @@ namespace SoapController.Tests
             using (StandIn device = StandIn.Start())
             {
                 SESoapController controller = Connect(device);
-                foreach (W sent in new[] { Workflow("Colour", false, "pw"), Workflow("Mono", true) })
+                W autoMono = Workflow("AutoMono", true);
+                autoMono.ImageModeData = W.ImageMode.AutoBlackAndWhite;
+                foreach (W sent in new[] { Workflow("Colour", false, "pw"), Workflow("Mono", true), autoMono })
                 {
                     int id = controller.SetWorkflowData(sent);
                     Assert.True(id > 0);

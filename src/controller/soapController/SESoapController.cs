@@ -2014,7 +2014,7 @@ namespace SELLELOR.Controller.SoapController
                 WorkflowSettingsValue.BlackAndWhite BWImageData = new WorkflowSettingsValue.BlackAndWhite();
 
                 if (workflow.ImageModeData == WorkflowSettingsValue.ImageMode.BlackAndWhite ||
-                    workflow.ImageModeData == WorkflowSettingsValue.ImageMode.BlackAndWhite)
+                    workflow.ImageModeData == WorkflowSettingsValue.ImageMode.AutoBlackAndWhite)
                 {
                     if (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.file_setting.file_format != null
                         && dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.file_setting.file_format.Length != 0)
@@ -2085,7 +2085,7 @@ namespace SELLELOR.Controller.SoapController
 
                 WorkflowSettingsValue.ColorGrayscale CGColorImageData = new WorkflowSettingsValue.ColorGrayscale();
                 if (workflow.ImageModeData != WorkflowSettingsValue.ImageMode.BlackAndWhite &&
-                    workflow.ImageModeData != WorkflowSettingsValue.ImageMode.BlackAndWhite)
+                    workflow.ImageModeData != WorkflowSettingsValue.ImageMode.AutoBlackAndWhite)
                 {
 
                     if (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.file_setting.file_format != null
