@@ -13,8 +13,7 @@ namespace DeviceStandIn
         private readonly DeviceState state;
         private readonly object sync = new object();
         private readonly SortedDictionary<int, WF.SENDING_WORKFLOW_INFORMATION_ENTRY> workflows = new SortedDictionary<int, WF.SENDING_WORKFLOW_INFORMATION_ENTRY>();
-        private readonly Dictionary<string, Queue<WF.SENDING_WORKFLOW_INFORMATION_ENTRY>> enumerations = new Dictionary<string, Queue<WF.SENDING_WORKFLOW_INFORMATION_ENTRY>>();
-        private readonly Dictionary<string, int> enumerationSizes = new Dictionary<string, int>();
+        private readonly Enumerations<WF.SENDING_WORKFLOW_INFORMATION_ENTRY> enumerations = new Enumerations<WF.SENDING_WORKFLOW_INFORMATION_ENTRY>();
         private int nextId = 1;
         private string challenge = "";
 
@@ -85,9 +84,7 @@ namespace DeviceStandIn
             state.RequireToken();
             lock (sync)
             {
-                string enumeration = Guid.NewGuid().ToString("N");
-                enumerations[enumeration] = new Queue<WF.SENDING_WORKFLOW_INFORMATION_ENTRY>(workflows.Values);
-                enumerationSizes[enumeration] = Math.Max(1, request.number);
+                string enumeration = enumerations.Create(workflows.Values, request.number);
                 return new WF.create_sending_workflow_information_enumerationResponse { result = WF.RESULT_CODE_TYPE.RESULT_CODE_OK, enumeration = enumeration };
             }
         }
@@ -97,26 +94,16 @@ namespace DeviceStandIn
             state.RequireToken();
             lock (sync)
             {
-                Queue<WF.SENDING_WORKFLOW_INFORMATION_ENTRY> queue;
-                if (request.enumeration == null || !enumerations.TryGetValue(request.enumeration, out queue))
+                List<WF.SENDING_WORKFLOW_INFORMATION_ENTRY> page = enumerations.Next(request.enumeration);
+                if (page == null)
                 {
                     return new WF.get_sending_workflow_information_listResponse { result = WF.RESULT_CODE_TYPE.RESULT_CODE_ERROR };
                 }
-                if (queue.Count == 0)
+                if (page.Count == 0)
                 {
                     return new WF.get_sending_workflow_information_listResponse { result = WF.RESULT_CODE_TYPE.RESULT_CODE_ALL_GET_COMPLETE };
                 }
-                List<WF.SENDING_WORKFLOW_REFERENCE_ENTRY> page = new List<WF.SENDING_WORKFLOW_REFERENCE_ENTRY>();
-                while (queue.Count > 0 && page.Count < enumerationSizes[request.enumeration])
-                {
-                    WF.SENDING_WORKFLOW_INFORMATION_ENTRY workflow = queue.Dequeue();
-                    page.Add(new WF.SENDING_WORKFLOW_REFERENCE_ENTRY
-                    {
-                        common = workflow.common,
-                        access_permission = string.IsNullOrEmpty(workflow.password) ? WF.ACCESS_PERMISSION_TYPE.ACCESS_PERMISSION_TYPE_PERMIT_ANYONE : WF.ACCESS_PERMISSION_TYPE.ACCESS_PERMISSION_TYPE_PERMIT_IF_PASSWORD_MATCHES,
-                    });
-                }
-                return new WF.get_sending_workflow_information_listResponse { result = WF.RESULT_CODE_TYPE.RESULT_CODE_OK, sending_workflow_information = page.ToArray() };
+                return new WF.get_sending_workflow_information_listResponse { result = WF.RESULT_CODE_TYPE.RESULT_CODE_OK, sending_workflow_information = page.Select(Reference).ToArray() };
             }
         }
 
@@ -125,8 +112,7 @@ namespace DeviceStandIn
             state.RequireToken();
             lock (sync)
             {
-                bool known = request.enumeration != null && enumerations.Remove(request.enumeration);
-                enumerationSizes.Remove(request.enumeration ?? "");
+                bool known = enumerations.Destroy(request.enumeration);
                 return new WF.destroy_sending_workflow_information_enumerationResponse { result = known ? WF.RESULT_CODE_TYPE.RESULT_CODE_OK : WF.RESULT_CODE_TYPE.RESULT_CODE_ERROR };
             }
         }
@@ -257,6 +243,15 @@ namespace DeviceStandIn
                 }
                 return new WF.search_sending_workflow_information_by_idResponse { result = WF.RESULT_CODE_TYPE.RESULT_CODE_OK, sending_workflow_information = workflow.common };
             }
+        }
+
+        private static WF.SENDING_WORKFLOW_REFERENCE_ENTRY Reference(WF.SENDING_WORKFLOW_INFORMATION_ENTRY workflow)
+        {
+            return new WF.SENDING_WORKFLOW_REFERENCE_ENTRY
+            {
+                common = workflow.common,
+                access_permission = string.IsNullOrEmpty(workflow.password) ? WF.ACCESS_PERMISSION_TYPE.ACCESS_PERMISSION_TYPE_PERMIT_ANYONE : WF.ACCESS_PERMISSION_TYPE.ACCESS_PERMISSION_TYPE_PERMIT_IF_PASSWORD_MATCHES,
+            };
         }
 
         /// <summary>The workflow must exist and the password sent must be the one stored.</summary>

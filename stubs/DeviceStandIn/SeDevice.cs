@@ -22,8 +22,7 @@ namespace DeviceStandIn
         private readonly DeviceState state;
         private readonly object sync = new object();
         private readonly SortedDictionary<int, WORKFLOW_INFORMATION_ENTRY> workflows = new SortedDictionary<int, WORKFLOW_INFORMATION_ENTRY>();
-        private readonly Dictionary<string, Queue<WORKFLOW_INFORMATION_ENTRY>> enumerations = new Dictionary<string, Queue<WORKFLOW_INFORMATION_ENTRY>>();
-        private readonly Dictionary<string, int> enumerationSizes = new Dictionary<string, int>();
+        private readonly Enumerations<WORKFLOW_INFORMATION_ENTRY> enumerations = new Enumerations<WORKFLOW_INFORMATION_ENTRY>();
         private HOME_MENU_ITEM_INFORMATION_ENTRY homeMenu = new HOME_MENU_ITEM_INFORMATION_ENTRY
         {
             background_image = "DEFAULT",
@@ -123,9 +122,7 @@ namespace DeviceStandIn
             state.RequireToken();
             lock (sync)
             {
-                string enumeration = Guid.NewGuid().ToString("N");
-                enumerations[enumeration] = new Queue<WORKFLOW_INFORMATION_ENTRY>(workflows.Values);
-                enumerationSizes[enumeration] = Math.Max(1, request.number);
+                string enumeration = enumerations.Create(workflows.Values, request.number);
                 return new create_workflow_information_enumerationResponse { result = Success, enumeration = enumeration };
             }
         }
@@ -135,26 +132,16 @@ namespace DeviceStandIn
             state.RequireToken();
             lock (sync)
             {
-                Queue<WORKFLOW_INFORMATION_ENTRY> queue;
-                if (request.enumeration == null || !enumerations.TryGetValue(request.enumeration, out queue))
+                List<WORKFLOW_INFORMATION_ENTRY> page = enumerations.Next(request.enumeration);
+                if (page == null)
                 {
                     return new get_workflow_information_listResponse { result = ParameterError };
                 }
-                if (queue.Count == 0)
+                if (page.Count == 0)
                 {
                     return new get_workflow_information_listResponse { result = AllGetComplete };
                 }
-                List<WORKFLOW_REFERENCE_ENTRY> page = new List<WORKFLOW_REFERENCE_ENTRY>();
-                while (queue.Count > 0 && page.Count < enumerationSizes[request.enumeration])
-                {
-                    WORKFLOW_INFORMATION_ENTRY workflow = queue.Dequeue();
-                    page.Add(new WORKFLOW_REFERENCE_ENTRY
-                    {
-                        common = workflow.common,
-                        access_permission = string.IsNullOrEmpty(workflow.password) ? WORKFLOW_REFERENCE_ENTRY.ACCESS_PERMISSION.FREE : WORKFLOW_REFERENCE_ENTRY.ACCESS_PERMISSION.PASSWORD,
-                    });
-                }
-                return new get_workflow_information_listResponse { result = Success, workflow_information = page.ToArray() };
+                return new get_workflow_information_listResponse { result = Success, workflow_information = page.Select(Reference).ToArray() };
             }
         }
 
@@ -163,8 +150,7 @@ namespace DeviceStandIn
             state.RequireToken();
             lock (sync)
             {
-                bool known = request.enumeration != null && enumerations.Remove(request.enumeration);
-                enumerationSizes.Remove(request.enumeration ?? "");
+                bool known = enumerations.Destroy(request.enumeration);
                 return new destroy_workflow_information_enumerationResponse { result = known ? Success : ParameterError };
             }
         }
@@ -366,6 +352,15 @@ namespace DeviceStandIn
         }
 
         #endregion
+
+        private static WORKFLOW_REFERENCE_ENTRY Reference(WORKFLOW_INFORMATION_ENTRY workflow)
+        {
+            return new WORKFLOW_REFERENCE_ENTRY
+            {
+                common = workflow.common,
+                access_permission = string.IsNullOrEmpty(workflow.password) ? WORKFLOW_REFERENCE_ENTRY.ACCESS_PERMISSION.FREE : WORKFLOW_REFERENCE_ENTRY.ACCESS_PERMISSION.PASSWORD,
+            };
+        }
 
         /// <summary>The workflow must exist and the password sent must be the one stored.</summary>
         private bool Check(WORKFLOW_IDENTIFICATION_INFORMATION_ENTRY identification)
