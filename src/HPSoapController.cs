@@ -211,7 +211,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController getServiceInformation(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
 
                 throw sellelorEx;
@@ -269,7 +269,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController getAuthStatus(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 
                 throw sellelorEx;
@@ -356,7 +356,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController login(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -417,7 +417,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController logout(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -500,7 +500,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController GetUserInfomation(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -605,7 +605,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController GetWorkflowList(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -685,7 +685,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController GetWorkflowDetailData(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -763,7 +763,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController SetWorkflowData(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -841,7 +841,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController UpdateWorkflowData(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -913,7 +913,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController DeleteWorkflowData(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -970,7 +970,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController DeleteAllWorkflowData(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -1037,7 +1037,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController GetWorkflowCount(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -1103,7 +1103,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController SearchWorkflowByName(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }
@@ -1167,7 +1167,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("HPSoapController SearchWorkflowById(): Reason:  " + fe.Reason);
 
                 SELLELOR.Controller.SoapController.Exceptions.SoapControllerException sellelorEx = new SELLELOR.Controller.SoapController.Exceptions.SoapControllerException(fe.Message);
-                sellelorEx.SubCode = fe.Code.SubCode.Name;
+                sellelorEx.SubCode = fe.Code.SubCode?.Name;
                 sellelorEx.Reason = fe.Reason.ToString();
                 throw sellelorEx;
             }

@@ -80,6 +80,13 @@ namespace SoapController.Tests
                 Assert.NotEmpty(first.sInformation);
                 Assert.NotEqual(first.sInformation, second.sInformation);
             }
+            using (StandIn device = StandIn.StartFaultingWithoutSubcode())
+            {
+                HPSoapController controller = new HPSoapController(device.Device(DeviceSettingsValue.AUTHENTICATION_TYPE.MFP), device.Port);
+                SoapControllerException fault = Assert.Throws<SoapControllerException>(() => controller.GetServiceInformation());
+                Assert.Null(fault.SubCode);
+                Assert.Equal("Internal error", fault.Reason);
+            }
         }
 
         [Theory]

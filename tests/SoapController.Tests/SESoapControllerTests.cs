@@ -99,6 +99,13 @@ namespace SoapController.Tests
                 Assert.Equal(device.Options.ReleaseDate, info.sReleaseData);
                 Assert.NotEmpty(info.sInformation);
             }
+            using (StandIn device = StandIn.StartFaultingWithoutSubcode())
+            {
+                SESoapController controller = new SESoapController(device.Device(AuthType.MFP), device.Port);
+                SoapControllerException fault = Assert.Throws<SoapControllerException>(() => controller.GetServiceInformation());
+                Assert.Null(fault.SubCode);
+                Assert.Equal("Internal error", fault.Reason);
+            }
         }
 
         [Fact]

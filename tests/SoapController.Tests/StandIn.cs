@@ -3,6 +3,9 @@ using System.Net;
 using System.Net.Sockets;
 using DeviceStandIn;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
 using SELLELOR.Data.DeviceInfoData.ValueObject;
 using Xunit;
 
@@ -22,6 +25,12 @@ namespace SoapController.Tests
             app = DeviceHost.StartAsync(options).GetAwaiter().GetResult();
         }
 
+        private StandIn(WebApplication app, DeviceOptions options)
+        {
+            Options = options;
+            this.app = app;
+        }
+
         public DeviceOptions Options { get; private set; }
 
         public int Port { get { return Options.Port; } }
@@ -33,6 +42,26 @@ namespace SoapController.Tests
             options.Port = FreePort();
             configure?.Invoke(options);
             return new StandIn(options);
+        }
+
+        /// <summary>A device that answers every call with a SOAP fault that carries no subcode, on a free HTTP port.</summary>
+        public static StandIn StartFaultingWithoutSubcode()
+        {
+            DeviceOptions options = new DeviceOptions { Port = FreePort() };
+            WebApplicationBuilder builder = WebApplication.CreateBuilder();
+            builder.Logging.ClearProviders();
+            builder.WebHost.UseUrls("http://127.0.0.1:" + options.Port);
+            WebApplication app = builder.Build();
+            app.Run(context =>
+            {
+                context.Response.StatusCode = 500;
+                context.Response.ContentType = "application/soap+xml; charset=utf-8";
+                return context.Response.WriteAsync("<s:Envelope xmlns:s=\"http://www.w3.org/2003/05/soap-envelope\"><s:Body><s:Fault>"
+                    + "<s:Code><s:Value>s:Receiver</s:Value></s:Code><s:Reason><s:Text xml:lang=\"en\">Internal error</s:Text></s:Reason>"
+                    + "</s:Fault></s:Body></s:Envelope>");
+            });
+            app.StartAsync().GetAwaiter().GetResult();
+            return new StandIn(app, options);
         }
 
         /// <summary>Settings for a controller that talks to this stand-in over HTTP.</summary>

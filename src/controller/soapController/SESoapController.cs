@@ -252,7 +252,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController getServiceInformation(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController getServiceInformation(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -308,7 +308,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController getAuthStatus(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController getAuthStatus(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -403,7 +403,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController login(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController login(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -469,7 +469,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController logout(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController logout(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -562,7 +562,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController GetUserInfomation(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController GetUserInfomation(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -690,7 +690,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController GetWorkflowList(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController GetWorkflowList(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -776,7 +776,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController GetWorkflowDetailData(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController GetWorkflowDetailData(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -887,7 +887,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController SetWorkflowData(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController SetWorkflowData(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -1017,7 +1017,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController SetWorkflowDataInHomeMenu(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController SetWorkflowDataInHomeMenu(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -1113,7 +1113,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController UpdateWorkflowData(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController UpdateWorkflowData(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -1191,7 +1191,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController DeleteWorkflowData(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController DeleteWorkflowData(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -1251,7 +1251,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController DeleteAllWorkflowData(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController DeleteAllWorkflowData(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -1330,7 +1330,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController GetWorkflowCount(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController GetWorkflowCount(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -1399,7 +1399,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController SearchWorkflowByName(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController SearchWorkflowByName(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
@@ -1469,7 +1469,7 @@ namespace SELLELOR.Controller.SoapController
                 logger.Error("SESoapController SearchWorkflowById(): Subcode:  " + fex.Code.SubCode);
                 logger.Error("SESoapController SearchWorkflowById(): Reason:  " + fex.Reason);
                 SoapControllerException ex = new SoapControllerException(fex.Message);
-                ex.SubCode = fex.Code.SubCode.Name;
+                ex.SubCode = fex.Code.SubCode?.Name;
                 ex.Reason = fex.Reason.ToString();
                 throw ex;
             }
