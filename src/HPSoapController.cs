@@ -1517,7 +1517,7 @@ namespace SELLELOR.Controller.SoapController
                                     }
 
                                     itemList = new List<string>();
-                                    foreach (String item in wf.property.select_item_property.item_list)
+                                    foreach (String item in wf.property.select_item_property.item_list ?? new String[0])
                                     {
                                         itemList.Add(item);
                                     }
@@ -2301,7 +2301,7 @@ namespace SELLELOR.Controller.SoapController
                             selectItemProperty.allow_new_item = BRAVALIA.SELLELORSendingWorkflow.ON_OFF_TYPE.ON_OFF_TYPE_OFF;
                         }
 
-                        foreach (String item in workFlowData.itemDataList)
+                        foreach (String item in workFlowData.itemDataList ?? new List<String>())
                         {
                             itemList.Add(item);
                         }

@@ -175,6 +175,10 @@ namespace SoapController.Tests
 
                 SoapControllerException refused = Assert.Throws<SoapControllerException>(() => controller.GetWorkflowDetailData(id, "wrong"));
                 Assert.Equal("RESULT_CODE_WORKFLOW_PASSWORD_IS_INVALID", refused.ResultCode);
+
+                W noItems = FullWorkflow("NoItems");
+                noItems.WorkFlowList[0] = new W.WorkflowData { indexCategory = W.IndexCategory.ItemSelection, sItemName = "Department" };
+                Assert.Empty(controller.GetWorkflowDetailData(controller.SetWorkflowData(noItems), null).WorkFlowList[0].itemDataList);
             }
         }
 

@@ -180,6 +180,10 @@ namespace SoapController.Tests
                     Assert.Equivalent(sent, controller.GetWorkflowDetailData(id, sent.SharePassword), strict: true);
                 }
                 Assert.Equal("INDIVIDUAL_ERROR", Assert.Throws<SoapControllerException>(() => controller.GetWorkflowDetailData(1, "wrong")).ResultCode);
+
+                W noItems = Workflow("NoItems");
+                noItems.WorkFlowList[0] = new W.WorkflowData { indexCategory = W.IndexCategory.ItemSelection, sItemName = "Department" };
+                Assert.Empty(controller.GetWorkflowDetailData(controller.SetWorkflowData(noItems), "").WorkFlowList[0].itemDataList);
             }
         }
 

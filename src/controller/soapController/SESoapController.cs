@@ -1829,7 +1829,7 @@ namespace SELLELOR.Controller.SoapController
                                 }
 
                                 items = new List<string>();
-                                foreach (string dataElement in dataCategory.property.workflow_list_settings.item_list)
+                                foreach (string dataElement in dataCategory.property.workflow_list_settings.item_list ?? new string[0])
                                 {
                                     items.Add(dataElement);
                                 }
@@ -2451,7 +2451,7 @@ namespace SELLELOR.Controller.SoapController
                             listSetting.at_least_one_item = null;
                         }
 
-                        foreach (string dataItems in subList.itemDataList)
+                        foreach (string dataItems in subList.itemDataList ?? new List<string>())
                         {
                             itemList.Add(dataItems);
                         }
