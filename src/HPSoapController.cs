@@ -1412,6 +1412,7 @@ namespace SELLELOR.Controller.SoapController
             foreach (BRAVALIA.SELLELORSendingWorkflow.SENDING_WORKFLOW_INFORMATION_ENTRY detailData in sending_workflow_information)
             {
                 WorkflowSettingsValue wsv = new WorkflowSettingsValue();
+                wflist = new List<WorkflowSettingsValue.WorkflowData>();
 
                 wsv.WorkflowNumber = detailData.common.id;
                 wsv.WorkflowName = detailData.common.workflow_name;

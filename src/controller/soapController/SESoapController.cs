@@ -1724,6 +1724,7 @@ namespace SELLELOR.Controller.SoapController
             foreach (WORKFLOW_INFORMATION_ENTRY dataInfo in workflow_information)
             {
                 WorkflowSettingsValue workflow = new WorkflowSettingsValue();
+                subList = new List<WorkflowSettingsValue.WorkflowData>();
                 workflow.WorkflowNumber = dataInfo.common.id;
                 workflow.WorkflowName = dataInfo.common.workflow_name;
                 workflow.OwnerName = dataInfo.common.owner_name;
@@ -2180,13 +2181,13 @@ namespace SELLELOR.Controller.SoapController
                                 CGColorImageData.originalImage = WorkflowSettingsValue.OriginalImage.TEXT_AND_PHOTO;
                                 break;
                             default:
-                                BWImageData.originalImage = WorkflowSettingsValue.OriginalImage.NotSet;
+                                CGColorImageData.originalImage = WorkflowSettingsValue.OriginalImage.NotSet;
                                 break;
                         }
                     }
                     else
                     {
-                        BWImageData.originalImage = WorkflowSettingsValue.OriginalImage.NotSet;
+                        CGColorImageData.originalImage = WorkflowSettingsValue.OriginalImage.NotSet;
                     }
 
                     if (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.
