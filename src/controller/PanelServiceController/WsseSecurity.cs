@@ -1,5 +1,6 @@
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.Threading;
 using System.Xml;
 
 namespace SELLELOR.Controller.PanelServiceController
@@ -11,13 +12,17 @@ namespace SELLELOR.Controller.PanelServiceController
     {
         public const string Namespace = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
 
+        private static readonly AsyncLocal<OperationContextScope> scope = new AsyncLocal<OperationContextScope>();
+
         /// <summary>
         /// Adds a Security header with the token to the following calls on the channel.
-        /// The OperationContextScope is left open so that it stays in force for those calls.
+        /// The OperationContextScope is left open so that it stays in force for those calls,
+        /// and is closed when the next header is attached in the same flow.
         /// </summary>
         public static void AttachSecurityHeader(string token, IContextChannel channel)
         {
-            new OperationContextScope(channel);
+            scope.Value?.Dispose();
+            scope.Value = new OperationContextScope(channel);
             OperationContext.Current.OutgoingMessageHeaders.Add(new SecurityHeader(token));
         }
 
