@@ -653,8 +653,8 @@ namespace SELLELOR.Controller.SoapController
 
                 sendingWorkflowInfo.id = id;
                 BRAVALIA.SellelorPasswordEncrypt.SellelorPasswordEncrypt pwEncryptor = new BRAVALIA.SellelorPasswordEncrypt.SellelorPasswordEncrypt();
-                string sWfID = pwEncryptor.getPasswordString(password);
-                sendingWorkflowInfo.password = sWfID;
+                string sEncryptPassword = pwEncryptor.getPasswordString(password);
+                sendingWorkflowInfo.password = sEncryptPassword;
 
 
                 sendingWorkflowInfolist.Add(sendingWorkflowInfo);
@@ -885,8 +885,8 @@ namespace SELLELOR.Controller.SoapController
 
                 sendingWorkflowInfo.id = id;
                 BRAVALIA.SellelorPasswordEncrypt.SellelorPasswordEncrypt pwEncryptor = new BRAVALIA.SellelorPasswordEncrypt.SellelorPasswordEncrypt();
-                string sWfID = pwEncryptor.getPasswordString(password);
-                sendingWorkflowInfo.password = sWfID;
+                string sEncryptPassword = pwEncryptor.getPasswordString(password);
+                sendingWorkflowInfo.password = sEncryptPassword;
 
                 sendingworkflowIdenList.Add(sendingWorkflowInfo);
 

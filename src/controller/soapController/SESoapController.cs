@@ -47,46 +47,46 @@ namespace SELLELOR.Controller.SoapController
             deviceValue = deviceData;
             models = new SupportModels(deviceData.BaseModelName);
 
-            CustomBinding wFaceHttpBinding = null;
+            CustomBinding deviceBinding = null;
             string strEndpoint = string.Empty;
             if(deviceValue.CommunicationMethod == DeviceSettingsValue.COMMUNICATION_METHOD.HTTP ||
                 deviceValue.CommunicationMethod == DeviceSettingsValue.COMMUNICATION_METHOD.AUTO)
             {
                 // set endpoint for HTTP connection and CustomBinding for HTTP connection
                 strEndpoint = "http://" + deviceValue.IPAddress + ":" + nPortNumber + "/ws/km-wsdl/security/authentication_authorization";
-                HttpTransportBindingElement textBindingElement = new HttpTransportBindingElement();
-                textBindingElement.MaxReceivedMessageSize = 2147483647;
-                textBindingElement.TransferMode = TransferMode.Buffered;
+                HttpTransportBindingElement httpTransportBindingElement = new HttpTransportBindingElement();
+                httpTransportBindingElement.MaxReceivedMessageSize = 2147483647;
+                httpTransportBindingElement.TransferMode = TransferMode.Buffered;
 
                 TextMessageEncodingBindingElement encoder = new TextMessageEncodingBindingElement();
                 encoder.MessageVersion = MessageVersion.Soap12WSAddressing10;
                 encoder.WriteEncoding = System.Text.Encoding.UTF8;
                 encoder.ReaderQuotas.MaxStringContentLength = 1000000;
-                wFaceHttpBinding = new CustomBinding(encoder, textBindingElement);
-                wFaceHttpBinding.SendTimeout = new TimeSpan(0, 0, 30);
+                deviceBinding = new CustomBinding(encoder, httpTransportBindingElement);
+                deviceBinding.SendTimeout = new TimeSpan(0, 0, 30);
             }
             else if (deviceValue.CommunicationMethod == DeviceSettingsValue.COMMUNICATION_METHOD.HTTPS)
             {
                 // set endpoint for HTTPS connection and CustomBinding for HTTPS connection
                 strEndpoint = "https://" + deviceValue.IPAddress + ":9091/ws/km-wsdl/security/authentication_authorization";
-                HttpsTransportBindingElement httpsTextBindingElement = new HttpsTransportBindingElement();
-                httpsTextBindingElement.TransferMode = TransferMode.Buffered;
-                httpsTextBindingElement.MaxReceivedMessageSize = 2147483647;
+                HttpsTransportBindingElement httpsTransportBindingElement = new HttpsTransportBindingElement();
+                httpsTransportBindingElement.TransferMode = TransferMode.Buffered;
+                httpsTransportBindingElement.MaxReceivedMessageSize = 2147483647;
 
                 TextMessageEncodingBindingElement httpsEncoder = new TextMessageEncodingBindingElement();
                 httpsEncoder.MessageVersion = MessageVersion.Soap12WSAddressing10;
                 httpsEncoder.WriteEncoding = System.Text.Encoding.UTF8;
                 httpsEncoder.ReaderQuotas.MaxStringContentLength = 1000000; ;
-                wFaceHttpBinding = new CustomBinding(httpsEncoder, httpsTextBindingElement);
-                wFaceHttpBinding.SendTimeout = new TimeSpan(0, 0, 30);
+                deviceBinding = new CustomBinding(httpsEncoder, httpsTransportBindingElement);
+                deviceBinding.SendTimeout = new TimeSpan(0, 0, 30);
             }
 
             //Create Authentication Client
-            m_AuthClient = new authentication_authorizationClient(wFaceHttpBinding,
+            m_AuthClient = new authentication_authorizationClient(deviceBinding,
                                                                   new EndpointAddress(parseURI(strEndpoint)));
-            m_PanelClient = new panel_settingClient(wFaceHttpBinding,
+            m_PanelClient = new panel_settingClient(deviceBinding,
                                                     new EndpointAddress(parseURI(strEndpoint)));
-            m_DeviceClient = new device_settingClient(wFaceHttpBinding, new EndpointAddress(parseURI(strEndpoint)));
+            m_DeviceClient = new device_settingClient(deviceBinding, new EndpointAddress(parseURI(strEndpoint)));
 
             //Initialize User Token
             m_strUserToken = "";
@@ -940,42 +940,42 @@ namespace SELLELOR.Controller.SoapController
                     logger.Debug("SESoapController SetWorkflowDataInHomeMenu(): SetWorkflowDataInHomeMenu : get_panel_home_menu_item_capability success. ");
 
                     //Create variable
-                    get_panel_home_menu_itemRequest request01 = new get_panel_home_menu_itemRequest();
-                    get_panel_home_menu_itemResponse response01 = new get_panel_home_menu_itemResponse();
-                    response01 = m_PanelClient.get_panel_home_menu_item(request01);
-                    if (response01.result == "SUCCESS")
+                    get_panel_home_menu_itemRequest getItemRequest = new get_panel_home_menu_itemRequest();
+                    get_panel_home_menu_itemResponse getItemResponse = new get_panel_home_menu_itemResponse();
+                    getItemResponse = m_PanelClient.get_panel_home_menu_item(getItemRequest);
+                    if (getItemResponse.result == "SUCCESS")
                     {
                         logger.Debug("SESoapController SetWorkflowDataInHomeMenu(): SetWorkflowDataInHomeMenu : get_panel_home_menu_item success. ");
 
                         // Setting
-                        set_panel_home_menu_itemRequest request02 = new set_panel_home_menu_itemRequest();
-                        set_panel_home_menu_itemResponse response02 = new set_panel_home_menu_itemResponse();
+                        set_panel_home_menu_itemRequest setItemRequest = new set_panel_home_menu_itemRequest();
+                        set_panel_home_menu_itemResponse setItemResponse = new set_panel_home_menu_itemResponse();
                         HOME_MENU_ITEM_INFORMATION_ENTRY info = new HOME_MENU_ITEM_INFORMATION_ENTRY();
 
-                        info.background_image = response01.information.background_image;
-                        info.utility_area = response01.information.utility_area;
+                        info.background_image = getItemResponse.information.background_image;
+                        info.utility_area = getItemResponse.information.utility_area;
                         int arraySize = 1;
-                        if (response01.information.main_functionality_area != null)
+                        if (getItemResponse.information.main_functionality_area != null)
                         {
-                            arraySize = response01.information.main_functionality_area.Length + 1;
+                            arraySize = getItemResponse.information.main_functionality_area.Length + 1;
                         }
 
                         info.main_functionality_area = new HOME_MENU_MAIN_FUNCTIONALITY_AREA_ITEM_ENTRY[arraySize];
                         for(int i = 0; i < arraySize - 1; i++){
                             info.main_functionality_area[i] = new HOME_MENU_MAIN_FUNCTIONALITY_AREA_ITEM_ENTRY();
-                            info.main_functionality_area[i].program_id = response01.information.main_functionality_area[i].program_id;
-                            info.main_functionality_area[i].program_idSpecified = response01.information.main_functionality_area[i].program_idSpecified;
+                            info.main_functionality_area[i].program_id = getItemResponse.information.main_functionality_area[i].program_id;
+                            info.main_functionality_area[i].program_idSpecified = getItemResponse.information.main_functionality_area[i].program_idSpecified;
                             if(info.main_functionality_area[i].program_idSpecified
-                                && response01.information.main_functionality_area[i].item_type == HOME_MENU_MAIN_FUNCTIONALITY_AREA_ITEM_ENTRY.ITEM_TYPE.SCENARIO)
+                                && getItemResponse.information.main_functionality_area[i].item_type == HOME_MENU_MAIN_FUNCTIONALITY_AREA_ITEM_ENTRY.ITEM_TYPE.SCENARIO)
                             {
                                 // Workaround for MFP5
                                 info.main_functionality_area[i].item_type = HOME_MENU_MAIN_FUNCTIONALITY_AREA_ITEM_ENTRY.ITEM_TYPE.WIZARD;
                             }
                             else{
-                                info.main_functionality_area[i].item_type = response01.information.main_functionality_area[i].item_type;
+                                info.main_functionality_area[i].item_type = getItemResponse.information.main_functionality_area[i].item_type;
                             }
-                            info.main_functionality_area[i].application_id = response01.information.main_functionality_area[i].application_id;
-                            info.main_functionality_area[i].option = response01.information.main_functionality_area[i].option;
+                            info.main_functionality_area[i].application_id = getItemResponse.information.main_functionality_area[i].application_id;
+                            info.main_functionality_area[i].option = getItemResponse.information.main_functionality_area[i].option;
                         }
 
                         // Add
@@ -990,19 +990,19 @@ namespace SELLELOR.Controller.SoapController
                         {
                             WsseSecurity.AttachSecurityHeader(UserToken, m_PanelClient.InnerChannel);
                         }
-                        request02.information = info;
+                        setItemRequest.information = info;
 
                         // Set information on HomeMenu
-                        response02 = m_PanelClient.set_panel_home_menu_item(request02);
-                        if (response02.result != "SUCCESS")
+                        setItemResponse = m_PanelClient.set_panel_home_menu_item(setItemRequest);
+                        if (setItemResponse.result != "SUCCESS")
                         {
-                            logger.Error("SESoapController SetWorkflowDataInHomeMenu(): SetWorkflowDataInHomeMenu end: set_panel_home_menu_item result = " + response02.result);
+                            logger.Error("SESoapController SetWorkflowDataInHomeMenu(): SetWorkflowDataInHomeMenu end: set_panel_home_menu_item result = " + setItemResponse.result);
                             return -1;
                         }
                     }
                     else
                     {
-                        logger.Debug("SESoapController SetWorkflowDataInHomeMenu(): SetWorkflowDataInHomeMenu end: get_panel_home_menu_item result = " + response01.result);
+                        logger.Debug("SESoapController SetWorkflowDataInHomeMenu(): SetWorkflowDataInHomeMenu end: get_panel_home_menu_item result = " + getItemResponse.result);
                     }
                 }
                 else
@@ -1458,10 +1458,10 @@ namespace SELLELOR.Controller.SoapController
                 }
 
                 // Store data
-                List<WORKFLOW_COMMON_ENTRY> arrWorkflowByName = new List<WORKFLOW_COMMON_ENTRY>();
-                arrWorkflowByName.Add(response.workflow_information);
+                List<WORKFLOW_COMMON_ENTRY> arrWorkflowById = new List<WORKFLOW_COMMON_ENTRY>();
+                arrWorkflowById.Add(response.workflow_information);
                 workflowSettingsList = new List<WorkflowSettingsValue>();
-                GetWorkflowCommonDataListfromSoapData(arrWorkflowByName.ToArray(), ref workflowSettingsList);
+                GetWorkflowCommonDataListfromSoapData(arrWorkflowById.ToArray(), ref workflowSettingsList);
             }
             catch (FaultException fex)
             {
@@ -1529,22 +1529,22 @@ namespace SELLELOR.Controller.SoapController
 
         private string MapAuthStatus(AuthenticationStatus authStatus)
         {
-            string retChallengeCode = "OFF";
+            string retAuthMethod = "OFF";
             switch (authStatus)
             {
                 case AuthenticationStatus.LOCAL:
-                    retChallengeCode = "LOCAL_AUTHENTICATION";
+                    retAuthMethod = "LOCAL_AUTHENTICATION";
                     break;
 
                 case AuthenticationStatus.NETWORK:
-                    retChallengeCode = "NETWORK_AUTHENTICATION";
+                    retAuthMethod = "NETWORK_AUTHENTICATION";
                     break;
 
                 case AuthenticationStatus.OFF:
                 default:
                     break;
             }
-            return retChallengeCode;
+            return retAuthMethod;
         }
 
         private AuthenticationStatus MapAuthStatus(string authStatus)
@@ -1903,7 +1903,7 @@ namespace SELLELOR.Controller.SoapController
                     workflow.ImageModeData = WorkflowSettingsValue.ImageMode.NotSet;
                 }
 
-                WorkflowSettingsValue.CommonSettings commonSettinga = new WorkflowSettingsValue.CommonSettings();
+                WorkflowSettingsValue.CommonSettings commonSettings = new WorkflowSettingsValue.CommonSettings();
                 if (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.scan_setting.image_setting.scan_resolution != null)
                 {
 
@@ -1913,42 +1913,42 @@ namespace SELLELOR.Controller.SoapController
                         switch (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.scan_setting.image_setting.scan_resolution)
                         {
                             case SCAN_IMAGE_SETTING_ENTRY.SCAN_RESOLUTION._200X100:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.Resolution200X100;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.Resolution200X100;
                                 break;
                             case SCAN_IMAGE_SETTING_ENTRY.SCAN_RESOLUTION._200X200:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.Resolution200X200;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.Resolution200X200;
                                 break;
                             case SCAN_IMAGE_SETTING_ENTRY.SCAN_RESOLUTION._200X400:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.Resolution200X400;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.Resolution200X400;
                                 break;
                             case SCAN_IMAGE_SETTING_ENTRY.SCAN_RESOLUTION._300X300:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.Resolution300X300;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.Resolution300X300;
                                 break;
                             case SCAN_IMAGE_SETTING_ENTRY.SCAN_RESOLUTION._400X400:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.Resolution400X400;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.Resolution400X400;
                                 break;
                             case SCAN_IMAGE_SETTING_ENTRY.SCAN_RESOLUTION._600X600:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.Resolution600X600;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.Resolution600X600;
                                 break;
                             case SCAN_IMAGE_SETTING_ENTRY.SCAN_RESOLUTION._1200X1200:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.Resolution300X300;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.Resolution300X300;
                                 break;
                             case SCAN_IMAGE_SETTING_ENTRY.SCAN_RESOLUTION._FIT_600:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.Resolution300X300;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.Resolution300X300;
                                 break;
                             default:
-                                commonSettinga.resolution = WorkflowSettingsValue.Resolution.NotSet;
+                                commonSettings.resolution = WorkflowSettingsValue.Resolution.NotSet;
                                 break;
                         }
                     }
                     else
                     {
-                        commonSettinga.resolution = WorkflowSettingsValue.Resolution.NotSet;
+                        commonSettings.resolution = WorkflowSettingsValue.Resolution.NotSet;
                     }
                 }
                 else
                 {
-                    commonSettinga.resolution = WorkflowSettingsValue.Resolution.NotSet;
+                    commonSettings.resolution = WorkflowSettingsValue.Resolution.NotSet;
                 }
 
 
@@ -1959,30 +1959,30 @@ namespace SELLELOR.Controller.SoapController
                     switch (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.scan_setting.file_separation)
                     {
                         case SCAN_SETTING_ENTRY.FILE_SEPARATION.OFF:
-                            commonSettinga.bOutputPerPage = WorkflowSettingsValue.OnOff.Off;
+                            commonSettings.bOutputPerPage = WorkflowSettingsValue.OnOff.Off;
                             break;
                         case SCAN_SETTING_ENTRY.FILE_SEPARATION.EACH_PAGE:
-                            commonSettinga.bOutputPerPage = WorkflowSettingsValue.OnOff.On;
+                            commonSettings.bOutputPerPage = WorkflowSettingsValue.OnOff.On;
                             break;
                         default:
-                            commonSettinga.bOutputPerPage = WorkflowSettingsValue.OnOff.NotSet;
+                            commonSettings.bOutputPerPage = WorkflowSettingsValue.OnOff.NotSet;
                             break;
                     }
                 }
                 else
                 {
-                    commonSettinga.bOutputPerPage = WorkflowSettingsValue.OnOff.NotSet;
+                    commonSettings.bOutputPerPage = WorkflowSettingsValue.OnOff.NotSet;
                 }
 
                 if (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.job_name.job_name.StartsWith("@SET@"))
                 {
                     StringBuilder sbJobName = new StringBuilder(dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.job_name.job_name);
                     sbJobName.Remove(0, 5);
-                    commonSettinga.sFileName = sbJobName.ToString();
+                    commonSettings.sFileName = sbJobName.ToString();
                 }
                 else
                 {
-                    commonSettinga.sFileName = dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.job_name.job_name;
+                    commonSettings.sFileName = dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.job_name.job_name;
                 }
 
 
@@ -1992,25 +1992,25 @@ namespace SELLELOR.Controller.SoapController
                     switch (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.scan_setting.continuous_scan.mode)
                     {
                         case CONTINUOUS_SCAN_ENTRY.MODE.OFF:
-                            commonSettinga.bContinueScan = WorkflowSettingsValue.OnOff.Off;
+                            commonSettings.bContinueScan = WorkflowSettingsValue.OnOff.Off;
                             break;
                         case CONTINUOUS_SCAN_ENTRY.MODE.ON:
-                            commonSettinga.bContinueScan = WorkflowSettingsValue.OnOff.On;
+                            commonSettings.bContinueScan = WorkflowSettingsValue.OnOff.On;
                             break;
                         case CONTINUOUS_SCAN_ENTRY.MODE.APPLICATION:
-                            commonSettinga.bContinueScan = WorkflowSettingsValue.OnOff.Off;
+                            commonSettings.bContinueScan = WorkflowSettingsValue.OnOff.Off;
                             break;
                         default:
-                            commonSettinga.bContinueScan = WorkflowSettingsValue.OnOff.NotSet;
+                            commonSettings.bContinueScan = WorkflowSettingsValue.OnOff.NotSet;
                             break;
                     }
                 }
                 else
                 {
-                    commonSettinga.bContinueScan = WorkflowSettingsValue.OnOff.NotSet;
+                    commonSettings.bContinueScan = WorkflowSettingsValue.OnOff.NotSet;
                 }
 
-                workflow.CommonSettingsData = commonSettinga;
+                workflow.CommonSettingsData = commonSettings;
 
                 WorkflowSettingsValue.BlackAndWhite BWImageData = new WorkflowSettingsValue.BlackAndWhite();
 
@@ -2388,12 +2388,12 @@ namespace SELLELOR.Controller.SoapController
             WORKFLOW_TEXT_SETTINGS_ENTRY textSetting;
             WORKFLOW_LIST_SETTINGS_ENTRY listSetting;
 
-            foreach (WorkflowSettingsValue.WorkflowData subList in data.WorkFlowList)
+            foreach (WorkflowSettingsValue.WorkflowData workFlowData in data.WorkFlowList)
             {
                 wf_settings = new WORKFLOW_SETTINGS_ENTRY();
                 property = new PROPERTY_ENTRY();
                 textSetting = new WORKFLOW_TEXT_SETTINGS_ENTRY();
-                switch (subList.indexCategory)
+                switch (workFlowData.indexCategory)
                 {
                     case WorkflowSettingsValue.IndexCategory.NotSet:
                         wf_settings.template_type = null;
@@ -2416,11 +2416,11 @@ namespace SELLELOR.Controller.SoapController
                         wf_settings.template_type = WORKFLOW_SETTINGS_ENTRY.WORKFLOW_TEMPLATE_TYPE.LIST;
                         listSetting = new WORKFLOW_LIST_SETTINGS_ENTRY();
 
-                        if (subList.bMultipleSelected == WorkflowSettingsValue.OnOff.On)
+                        if (workFlowData.bMultipleSelected == WorkflowSettingsValue.OnOff.On)
                         {
-                            if (subList.itemDataList != null && subList.itemDataList.Count > 0) 
+                            if (workFlowData.itemDataList != null && workFlowData.itemDataList.Count > 0) 
                             {
-                                listSetting.upper_limit = subList.itemDataList.Count;
+                                listSetting.upper_limit = workFlowData.itemDataList.Count;
                                 listSetting.upper_limitSpecified = true;
                             }
                             else
@@ -2429,7 +2429,7 @@ namespace SELLELOR.Controller.SoapController
                                 logger.Debug("SESoapController GetSoapDatafromWorkflowData(): can't set allow multi select, becase itemDataList is not available");
                             }
                         }
-                        else if (subList.bMultipleSelected == WorkflowSettingsValue.OnOff.Off)
+                        else if (workFlowData.bMultipleSelected == WorkflowSettingsValue.OnOff.Off)
                         {
                             listSetting.upper_limit = 1;
                             listSetting.upper_limitSpecified = true;
@@ -2439,11 +2439,11 @@ namespace SELLELOR.Controller.SoapController
                             listSetting.upper_limitSpecified = false;
                         }
 
-                        if (subList.bMustSelect == WorkflowSettingsValue.OnOff.On)
+                        if (workFlowData.bMustSelect == WorkflowSettingsValue.OnOff.On)
                         {
                             listSetting.at_least_one_item = WORKFLOW_LIST_SETTINGS_ENTRY.AT_LEAST_ONE_ITEM.ON;
                         }
-                        else if (subList.bMustSelect == WorkflowSettingsValue.OnOff.Off)
+                        else if (workFlowData.bMustSelect == WorkflowSettingsValue.OnOff.Off)
                         {
                             listSetting.at_least_one_item = WORKFLOW_LIST_SETTINGS_ENTRY.AT_LEAST_ONE_ITEM.OFF;
                         }
@@ -2452,7 +2452,7 @@ namespace SELLELOR.Controller.SoapController
                             listSetting.at_least_one_item = null;
                         }
 
-                        foreach (string dataItems in subList.itemDataList ?? new List<string>())
+                        foreach (string dataItems in workFlowData.itemDataList ?? new List<string>())
                         {
                             itemList.Add(dataItems);
                         }
@@ -2471,16 +2471,16 @@ namespace SELLELOR.Controller.SoapController
                         break;
                 }
 
-                wf_settings.title = subList.sItemName;
-                wf_settings.message = subList.sInstructionMessage;
+                wf_settings.title = workFlowData.sItemName;
+                wf_settings.message = workFlowData.sInstructionMessage;
 
                 settingList.Add(wf_settings);
             }
             sendWorkflowInfo.workflow_settings = settingList.ToArray();
 
             DESTINATION_ENTRY destinationentry = new DESTINATION_ENTRY();
-            JOB_CHILD_ELEMENT_SMB_ENTRY smbsettingp = new JOB_CHILD_ELEMENT_SMB_ENTRY();
-            destinationentry.smb_settings = smbsettingp;
+            JOB_CHILD_ELEMENT_SMB_ENTRY smbSetting = new JOB_CHILD_ELEMENT_SMB_ENTRY();
+            destinationentry.smb_settings = smbSetting;
 
             destinationentry.smb_settings.server_name = data.IPAddress;
             destinationentry.smb_settings.file_path = data.ShareFolder;
