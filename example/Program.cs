@@ -25,7 +25,7 @@ public static class Program
 
         int port = int.Parse(args[2]);
         ISoapContoller controller = args[0] == "HP"
-            ? (ISoapContoller)new HPSoapController(device, port)
+            ? new HPSoapController(device, port)
             : new SESoapController(device, port);
         Console.WriteLine("InitProc: " + controller.InitProc());
 

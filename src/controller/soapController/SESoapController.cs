@@ -55,7 +55,7 @@ namespace SELLELOR.Controller.SoapController
                 // set endpoint for HTTP connection and CustomBinding for HTTP connection
                 strEndpoint = "http://" + deviceValue.IPAddress + ":" + nPortNumber + "/ws/km-wsdl/security/authentication_authorization";
                 HttpTransportBindingElement httpTransportBindingElement = new HttpTransportBindingElement();
-                httpTransportBindingElement.MaxReceivedMessageSize = 2147483647;
+                httpTransportBindingElement.MaxReceivedMessageSize = int.MaxValue;
                 httpTransportBindingElement.TransferMode = TransferMode.Buffered;
 
                 TextMessageEncodingBindingElement encoder = new TextMessageEncodingBindingElement();
@@ -71,12 +71,12 @@ namespace SELLELOR.Controller.SoapController
                 strEndpoint = "https://" + deviceValue.IPAddress + ":9091/ws/km-wsdl/security/authentication_authorization";
                 HttpsTransportBindingElement httpsTransportBindingElement = new HttpsTransportBindingElement();
                 httpsTransportBindingElement.TransferMode = TransferMode.Buffered;
-                httpsTransportBindingElement.MaxReceivedMessageSize = 2147483647;
+                httpsTransportBindingElement.MaxReceivedMessageSize = int.MaxValue;
 
                 TextMessageEncodingBindingElement httpsEncoder = new TextMessageEncodingBindingElement();
                 httpsEncoder.MessageVersion = MessageVersion.Soap12WSAddressing10;
                 httpsEncoder.WriteEncoding = System.Text.Encoding.UTF8;
-                httpsEncoder.ReaderQuotas.MaxStringContentLength = 1000000; ;
+                httpsEncoder.ReaderQuotas.MaxStringContentLength = 1000000;
                 deviceBinding = new CustomBinding(httpsEncoder, httpsTransportBindingElement);
                 deviceBinding.SendTimeout = new TimeSpan(0, 0, 30);
             }
@@ -1977,7 +1977,7 @@ namespace SELLELOR.Controller.SoapController
                 if (dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.job_name.job_name.StartsWith("@SET@"))
                 {
                     StringBuilder sbJobName = new StringBuilder(dataInfo.job_workflow_settings.ext_send_workflow_settings.job_settings.job_name.job_name);
-                    sbJobName.Remove(0, 5);
+                    sbJobName.Remove(0, nSheetExtHeaderLen);
                     commonSettings.sFileName = sbJobName.ToString();
                 }
                 else
